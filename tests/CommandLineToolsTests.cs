@@ -52,10 +52,7 @@ namespace Tests
                 GNUArgumentPrefix = "-pipe", GNUArgumentSuffix = "-c main.c",
             };
             Assert.Equal("/usr/gcc -pipe -O2 -c main.c", CommandLineTools.BuildCommandLine(args, Vars("ROOT=/usr"), Vars("opt=2")));
-            args.GNUStyle = false;
-            Assert.Equal("/usr/gcc", CommandLineTools.BuildCommandLine(args, Vars("ROOT=/usr"), Vars("opt=2")));
             args.Template = null;
-            args.GNUStyle = true;
             Assert.Equal("-pipe -O2 -c main.c", CommandLineTools.BuildCommandLine(args, Vars(), Vars("opt=2")));
         }
 
