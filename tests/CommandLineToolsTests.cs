@@ -54,6 +54,9 @@ namespace Tests
             Assert.Equal("/usr/gcc -pipe -O2 -c main.c", CommandLineTools.BuildCommandLine(args, Vars("ROOT=/usr"), Vars("opt=2")));
             args.Template = null;
             Assert.Equal("-pipe -O2 -c main.c", CommandLineTools.BuildCommandLine(args, Vars(), Vars("opt=2")));
+            args.Template = "$$ROOT$$/gcc";
+            args.Properties = null;
+            Assert.Equal("/usr/gcc", CommandLineTools.BuildCommandLine(args, Vars("ROOT=/usr"), Vars("opt=2")));
         }
 
         [Fact]

@@ -25,8 +25,8 @@ namespace BSPEngine
             string result = null;
 
             // A template takes precedence over a missing property list, so null is returned only
-            // when neither a template nor properties are available. A template combined with null
-            // properties and GNUStyle still reaches BuildGNUStyleCommandLine.
+            // when neither a template nor properties are available. A template with null
+            // properties is returned expanded, even with GNUStyle set.
             if (args.Template != null)
             {
                 result = VariableHelper.ExpandVariables(args.Template, systemVariables, configVariables);
@@ -37,7 +37,7 @@ namespace BSPEngine
             }
 
             string gnuArguments = null;
-            if (args.GNUStyle)
+            if (args.GNUStyle && args.Properties != null)
             {
                 gnuArguments = BuildGNUStyleCommandLine(
                     args.GNUArgumentPrefix,
